@@ -1242,11 +1242,10 @@ namespace DDS_WIN_CTRL
         public void data_out(string buff)
         {
             int i;
-            int loopTo;
             string out_buff;
             if (SerialPort1.IsOpen)
             {
-                for (i = 0, loopTo = buff.Length - 1; i <= loopTo; i++)
+                for (i = 0; i < buff.Length; i++)
                 {
                     out_buff = buff.Substring(i, 1);
                     SerialPort1.Write(out_buff);
