@@ -1325,7 +1325,7 @@ namespace DDS_WIN_CTRL
                     __ENCList.Capacity = __ENCList.Count;
                 }
 
-                __ENCList.Add(new System.WeakReference(System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(value)));
+                __ENCList.Add(new System.WeakReference(value));
             }
         }
     }
