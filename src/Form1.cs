@@ -1172,8 +1172,7 @@ namespace DDS_WIN_CTRL
 
         private void Button3_Click(object sender, EventArgs e)
         {
-            // Resume works only after a pause set this flag. Once a sweep ends by itself, the flag
-            // stays false and the button does nothing.
+            // Resume works only while a pause has set this flag; a resume clears it again.
             if (resume_on)
             {
                 resume_on = false;
