@@ -1051,7 +1051,7 @@ namespace DDS_WIN_CTRL
                 SerialPort1.PortName = ComboBox2.SelectedItem.ToString();
                 SerialPort1.Open();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Interaction.MsgBox("COMポートがオープンできません。");
                 return;
@@ -1204,7 +1204,7 @@ namespace DDS_WIN_CTRL
                     data_out("B");
                     SerialPort1.Close();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                 }
             }
