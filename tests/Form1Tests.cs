@@ -97,7 +97,7 @@ namespace DDS_WIN_CTRL.Tests
             return text;
         }
 
-        // 1. Start-up
+        // Start-up
 
         [Fact]
         public void StartUpListsSortedPortsSelectsFirstAndShowsDefaults()
@@ -109,7 +109,7 @@ namespace DDS_WIN_CTRL.Tests
                 new[] { form.NumericUpDown1.Value, form.NumericUpDown2.Value, form.NumericUpDown3.Value, form.NumericUpDown5.Value, form.NumericUpDown4.Value });
         }
 
-        // 2. Start a sweep
+        // Start a sweep
 
         [Fact]
         public void SweepSendsAThenEachStepAndShowsTheFrequency()
@@ -141,7 +141,7 @@ namespace DDS_WIN_CTRL.Tests
             Assert.Empty(device.Received);
         }
 
-        // 3. End and repeat
+        // End and repeat
 
         [Fact]
         public void SweepEndsAfterLastValueNotPastStopAndEnablesStartAndResume()
@@ -172,7 +172,7 @@ namespace DDS_WIN_CTRL.Tests
             Assert.True(form.Button2.Enabled);
         }
 
-        // 4. Pause and resume
+        // Pause and resume
 
         [Fact]
         public void PauseKeepsPortOpenAndResumeGoesOnFromNextStep()
@@ -190,7 +190,7 @@ namespace DDS_WIN_CTRL.Tests
             Assert.Equal(long.Parse(paused.Last().Substring(1)) + 10, long.Parse(Frequencies[paused.Length].Substring(1)));
         }
 
-        // 5. Unit
+        // Unit
 
         [Fact]
         public void UnitMultipliesTheBoxes()
@@ -199,7 +199,7 @@ namespace DDS_WIN_CTRL.Tests
             Assert.Equal(new[] { "F001000000", "F002000000" }, SweepToEnd(1, 2, 1));
         }
 
-        // 6. Output level
+        // Output level
 
         [Fact]
         public void LevelChangeIsSentWhileThePortIsOpen()
@@ -220,7 +220,7 @@ namespace DDS_WIN_CTRL.Tests
             Assert.True(WaitFor(() => device.Received.Contains("L050")));
         }
 
-        // 7. Step interval and fast sweep
+        // Step interval and fast sweep
 
         [Fact]
         public void IntervalChangeAppliesToARunningSweep()
@@ -254,7 +254,7 @@ namespace DDS_WIN_CTRL.Tests
             Assert.True(fast * 4 < longInterval);
         }
 
-        // 8. Exit
+        // Exit
 
         [Fact]
         public void ExitSendsBAndClosesTheWindow()
